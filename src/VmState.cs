@@ -1,0 +1,6 @@
+namespace Interpreter
+{
+    public struct VmState
+    {
+    }
+}

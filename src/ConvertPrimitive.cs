@@ -365,7 +365,7 @@ namespace Interpreter
                             vmContext.sd.xu((byte)num5);
                             break;
                         case 6:
-                            vmContext.sd.xu((ushort)num5);
+                            vmContext.sd.xu(num5);
                             break;
                         case 7:
                             vmContext.sd.xu((uint)num5);

@@ -12,12 +12,11 @@ namespace Interpreter
 
         public override void Execute(VmContext vmContext, Instruction instruction, out VmState state)
         {
-            Dictionary<int, StackValue> val = (Dictionary<int, StackValue>)instruction.xl.yc();
-            StackValue val2 = vmContext.sd.xx();
-            int num = Convert.ToInt32(val2.yc());
+            Dictionary<int, StackValue> table = (Dictionary<int, StackValue>)instruction.xl.yc();
+            int index = Convert.ToInt32(vmContext.sd.xx().yc());
             // An index outside 0..Count-1, negative included, falls through to the next
             // instruction.
-            if (num < 0 || num >= val.Count)
+            if (index < 0 || index >= table.Count)
             {
                 state = default(VmState);
                 vmContext.si++;
@@ -25,9 +24,7 @@ namespace Interpreter
             }
             // Keys must run 0..Count-1. The result of sx becomes the new position as is, with no
             // increment.
-            int num2 = (int)val[num].yc();
-            int num3 = vmContext.sx(num2);
-            vmContext.si = num3;
+            vmContext.si = vmContext.sx((int)table[index].yc());
             state = default(VmState);
         }
     }
